@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ShadowScript : MonoBehaviour
+{
+	public Transform sai;
+	public virtual void  Update ()
+	{
+		// The shadow follows sai in x and z and stays 10 units above it.
+		transform.position = sai.position;
+		float tPos;
+		tPos = sai.position.y + 10;
+		Vector3 tP = transform.position;
+		tP.y = tPos;
+		transform.position = tP;
+	}
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+
+[System.Serializable]
+public class lightningASc : MonoBehaviour {
+public bool diceChase = true;
+public Texture2D tex00;
+public Texture2D tex01;
+public Texture2D tex02;
+public bool aniOn;
+public Transform pos;
+	// Update is called once per frame
+	void Update () {
+		if(diceChase == true){
+				{
+					float tmp = pos.transform.position.x;
+				    Vector3 temporaryName = transform.position;
+				    temporaryName.x = tmp;
+				   transform.position = temporaryName;
+					}
+				{
+					// Keeps a fixed height offset above the target, 8.3 - 2.32 = 5.98 units.
+					float tmp = pos.transform.position.y + 8.3f - 2.32f;
+				    Vector3 temporaryName = transform.position;
+				    temporaryName.y = tmp;
+				   transform.position = temporaryName;
+				}
+				{
+					float tmp = pos.transform.position.z;
+				    Vector3 temporaryName = transform.position;
+				    temporaryName.z = tmp;
+				   transform.position = temporaryName;
+				}			
+			}
+
+		if(aniOn == true){
+			lightningAni();
+			}
+		
+	}
+	
+
+	
+	public void lightningAni(){
+		// Advances one frame per Update, tex00→tex01→tex02→tex00. Any other current texture is
+		// left unchanged, so the material must start on one of the three.
+		Texture timing = renderer.material.GetTexture("_MainTex");
+		if(timing == tex00){
+			renderer.material.SetTexture("_MainTex",tex01);
+			}else if(timing == tex01){
+				renderer.material.SetTexture("_MainTex",tex02);
+				}else if(timing == tex02){
+				renderer.material.SetTexture("_MainTex",tex00);
+				}
+		
+		}
+	
+}
