@@ -38,15 +38,14 @@ public class MotionCamera02 : MonoBehaviour {
 		 if(transform.position.z > CenterCube.transform.position.z+1) transform.Translate(0,0,-1*transSpeed.z,Space.World);
 		 if(transform.position.z < CenterCube.transform.position.z-1)transform.Translate(0,0,1*transSpeed.z,Space.World);
 		 
-		 // This condition is true for any z, so z is snapped to the cube every frame and the steps
-		 // along z above have no lasting effect. The x check below works the same way.
-		 if(transform.position.z < CenterCube.transform.position.z+1 || transform.position.z > CenterCube.transform.position.z-1){
+		 // Once inside the dead zone, z is snapped onto the cube. The x check below works the same way.
+		 if(transform.position.z < CenterCube.transform.position.z+1 && transform.position.z > CenterCube.transform.position.z-1){
 		 	Vector3 posZ = transform.position;
 		 	posZ.z = CenterCube.transform.position.z;
 		 	transform.position = posZ;
 		 }
 		 
-		 		 if(transform.position.x < CenterCube.transform.position.x+1 || transform.position.x > CenterCube.transform.position.x-1){
+		 		 if(transform.position.x < CenterCube.transform.position.x+1 && transform.position.x > CenterCube.transform.position.x-1){
 		 	Vector3 posX = transform.position;
 		 	posX.x = CenterCube.transform.position.x;
 		 	transform.position = posX;

@@ -88,6 +88,7 @@ public class SwitchMode : MonoBehaviour {
 		if(iOSmode == true){
 		acc.x = acceleration.y;
 		acc.y = acceleration.x;	
+		acc.z = acceleration.z;
 		}else{
 		acc = acceleration;
 
