@@ -9,7 +9,7 @@ static class Program {
 			Application.platform = Enum.Parse<RuntimePlatform> (args [0]);
 		Scene scene = new Scene ();
 		string line;
-		while (!Application.quitting && (line = Console.ReadLine ()) != null)
+		while (!Application.quitRequested && (line = Console.ReadLine ()) != null)
 			scene.Run (line);
 	}
 }

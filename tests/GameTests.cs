@@ -151,7 +151,7 @@ public class GameTests : SceneTest {
 		Start ();
 		Run ("click 544 940", "key Escape");
 		Assert.Equal ("options", Show ("screen"));
-		Assert.False (Application.quitting);
+		Assert.False (Application.quitRequested);
 	}
 
 	[Fact]
@@ -182,7 +182,7 @@ public class GameTests : SceneTest {
 	public void EscapeQuits () {
 		Start ();
 		Run ("key Escape");
-		Assert.True (Application.quitting);
+		Assert.True (Application.quitRequested);
 		Assert.Equal (1, Count ("Quit"));
 	}
 }

@@ -82,10 +82,10 @@ namespace UnityEngine {
 		/// <summary>
 		/// Set by Quit; the host ends after the frame.
 		/// </summary>
-		public static bool quitting;
+		public static bool quitRequested;
 
 		public static void Quit () {
-			quitting = true;
+			quitRequested = true;
 			PlayerLoop.Log.WriteLine ("Application.Quit");
 		}
 	}

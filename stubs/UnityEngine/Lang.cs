@@ -1,4 +1,4 @@
-// A stand-in for the UnityScript and Boo runtime that Unity once shipped, not that runtime.
+// A stand-in for the Unity engine, not the engine: the UnityScript and Boo runtime that Unity once shipped.
 namespace UnityScript.Lang {
 	public class Array {
 		readonly object[] items;

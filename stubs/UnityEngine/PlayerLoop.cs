@@ -22,7 +22,7 @@ namespace UnityEngine {
 			Time.frameCount = 0;
 			Input.EndFrame ();
 			Input.acceleration = new Vector3 ();
-			Application.quitting = false;
+			Application.quitRequested = false;
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
-// A stand-in for Unity's UI package, not the package: the controls hold their values; the host
-// does the pressing.
+// A stand-in for the Unity engine, not the engine: Unity's UI package, whose controls hold their values;
+// the host does the pressing.
 namespace UnityEngine.UI {
 	public class Slider : MonoBehaviour {
 		public float value;
