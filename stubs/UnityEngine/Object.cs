@@ -97,7 +97,6 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Light light { get { return GetComponent<Light> (); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 
 		public Component GetComponent (Type type) {
 			return gameObject.GetComponent (type);
