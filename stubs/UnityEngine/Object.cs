@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -70,19 +71,15 @@ namespace UnityEngine {
 
 		public void SetActive (bool value) {
 			activeSelf = value;
-			foreach (MonoBehaviour script in Scripts ()) {
+			foreach (MonoBehaviour script in components.OfType<MonoBehaviour> ().ToList ()) {
 				script.Wake ();
 				script.Refresh ();
 			}
 		}
 
 		public void SendMessage (string methodName, object value) {
-			foreach (MonoBehaviour script in Scripts ())
+			foreach (MonoBehaviour script in components.OfType<MonoBehaviour> ().ToList ())
 				script.Send (methodName, value);
-		}
-
-		List<MonoBehaviour> Scripts () {
-			return components.FindAll (c => c is MonoBehaviour).ConvertAll (c => (MonoBehaviour)c);
 		}
 	}
 

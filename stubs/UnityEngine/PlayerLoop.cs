@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine {
 	public static class PlayerLoop {
@@ -33,7 +34,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Step () {
 			Time.frameCount++;
-			List<MonoBehaviour> scripts = Scripts ();
+			List<MonoBehaviour> scripts = components.OfType<MonoBehaviour> ().ToList ();
 			foreach (MonoBehaviour script in scripts)
 				script.Wake ();
 			List<MonoBehaviour> live = scripts.FindAll (s => s.live);
@@ -50,14 +51,10 @@ namespace UnityEngine {
 					coroutines.Remove (coroutine);
 			GUI.drawn.Clear ();
 			GUILayout.Reset ();
-			foreach (MonoBehaviour script in Scripts ().FindAll (s => s.live))
+			foreach (MonoBehaviour script in components.OfType<MonoBehaviour> ().Where (s => s.live).ToList ())
 				if (script.live)
 					script.Send ("OnGUI");
 			Input.EndFrame ();
-		}
-
-		static List<MonoBehaviour> Scripts () {
-			return components.FindAll (c => c is MonoBehaviour).ConvertAll (c => (MonoBehaviour)c);
 		}
 	}
 }
