@@ -40,6 +40,17 @@ public class GameTests : SceneTest {
 		Assert.Equal (light, Show ("light"));
 	}
 
+	[Fact]
+	public void ASpecialResultRightAfterAClearedOneGetsItsSoundAndLight () {
+		Start ();
+		Roll ("4 5 6");
+		Run ("wait 150", "key Space", "wait 12");
+		Roll ("2 2 2");
+		Assert.Equal ("arashi01 arashi02 arashi03", Show ("icons"));
+		Assert.Equal ("RGBA(0.5, 0.5, 1, 1)", Show ("light"));
+		Assert.Equal (2, Count ("sound: lightningGui01 at volume 1"));
+	}
+
 	[Theory]
 	[InlineData ("key Space", "rolling")]
 	[InlineData ("click 320 400", "rolling")]
@@ -152,6 +163,14 @@ public class GameTests : SceneTest {
 		Run ("click 544 940", "key Escape");
 		Assert.Equal ("options", Show ("screen"));
 		Assert.False (Application.quitRequested);
+	}
+
+	[Fact]
+	public void ClosingTheOptionsPanelOpenedFromTheTableTurnsRollsBackOn () {
+		Start ();
+		Run ("click 544 940", "wait 2", "key Escape", "click 10 950", "wait 12");
+		Roll ("6 6 3");
+		Assert.Equal ("demeString dDeme3", Show ("icons"));
 	}
 
 	[Fact]

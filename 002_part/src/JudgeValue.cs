@@ -341,8 +341,10 @@ public class JudgeValue : MonoBehaviour
 						}
 
 				} else {
-						// Runs every frame while no judgement is held, resetting the light, the
-						// flags and the lightning before the next roll.
+						// Runs every frame while no judgement is held, ending the effect
+						// coroutines and resetting the light, the flags and the lightning before
+						// the next roll.
+						StopAllCoroutines ();
 						DdireLight.light.color = new Vector4 (1f, 1f, 1f, 1f);
 						effeEnd = 0;
 						sound_fg = false;

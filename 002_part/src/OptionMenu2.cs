@@ -83,6 +83,7 @@ public class OptionMenu2 : MonoBehaviour
 			}
 			// Disabling stops both Update and OnGUI, so the panel disappears after saving.
 			enabled = false;
+			SwitchMode.touchON = true;
 		}
 	}
 	public virtual void OnGUI ()

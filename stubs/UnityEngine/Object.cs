@@ -136,10 +136,17 @@ namespace UnityEngine {
 		/// Runs the routine to its first wait now; the player loop resumes it after each wait.
 		/// </summary>
 		public Coroutine StartCoroutine (IEnumerator routine) {
-			Coroutine coroutine = new Coroutine (routine);
+			Coroutine coroutine = new Coroutine (routine) { owner = this };
 			if (coroutine.Advance ())
 				PlayerLoop.coroutines.Add (coroutine);
 			return coroutine;
+		}
+
+		/// <summary>
+		/// Ends every coroutine this behaviour started; none of them resumes.
+		/// </summary>
+		public void StopAllCoroutines () {
+			PlayerLoop.coroutines.RemoveAll (c => c.owner == this);
 		}
 
 		internal void Wake () {
@@ -168,6 +175,7 @@ namespace UnityEngine {
 	public class Coroutine {
 		readonly IEnumerator routine;
 		internal float resumeAt;
+		internal MonoBehaviour owner;
 
 		internal Coroutine (IEnumerator routine) {
 			this.routine = routine;
