@@ -28,40 +28,35 @@ public class DownSai : MonoBehaviour
 	public JudgeValue JudgeValueSC;
 	public void Update()
 	{
-		bool flag1 = true;
-		if (MasterMode.downMode == flag1)
+		if (MasterMode.downMode)
 		{
 			// The force of -50 on y is written only when it differs, so the setting is not
 			// repeated every frame.
-			if ((this.constantForce.force.y != (0 - 50)))
+			if (this.constantForce.force.y != -50)
 			{
-				int tar = 0 - 50;
-				Vector3 tar1 = constantForce.force;
-				float tar2 = tar1.y = tar;
-				Vector3 tar3;
-				this.constantForce.force = tar3 = tar1;
-			} // end if
+				Vector3 force = constantForce.force;
+				force.y = -50;
+				this.constantForce.force = force;
+			}
 			// A reset clears the downward force, turns MotionSai back on and returns the die to
 			// its start spot.
-			if ((downside > 10) || (sw == flag1))
+			if (downside > 10 || sw)
 			{
-				int tar4 = 0;
-				Vector3 tar5 = constantForce.force;
-				float tar6 = tar5.y = tar4;
-				Vector3 tar7;
-				this.constantForce.force = tar7 = tar5;
+				Vector3 force = constantForce.force;
+				force.y = 0;
+				this.constantForce.force = force;
 				this.rigidbody.AddForce(new Vector3(0, 0, 0));
 				this.GetComponent<MotionSai>().enabled = true;
 				this.transform.position = firstPos;
 				stop = false;
-			} // end if
+			}
 
 			count++;
 			rotA = this.transform.position;
 			// Rest is checked every 10 frames. If the die has moved less than 0.02 on every axis
 			// since the last sample, it counts as stopped. rotB is only updated while the die is
 			// still moving.
-			if ((count >= 10))
+			if (count >= 10)
 			{
 				if (!(rotA.x >= (rotB.x + 0.02f) || 
 					rotA.x <= (rotB.x - 0.02f) ||
@@ -79,7 +74,7 @@ public class DownSai : MonoBehaviour
 				count = 0;
 			}
 			
-			if ((stop == flag1))
+			if (stop)
 			{
 				// DiceValue.OnEnable reads the top face, so switching it on when the die stops
 				// triggers one reading.
@@ -88,33 +83,31 @@ public class DownSai : MonoBehaviour
 			else
 			{
 				this.DiceValue.enabled = false;
-			} // end if
+			}
 		}
 		else
 		{
 			// OnePlay makes the launch run once per shake phase. It is cleared again once the die
 			// is judged stopped.
-			if ((!OnePlay))
+			if (!OnePlay)
 			{
 				this.transform.position = firstPos;
-				int tar8 = 0;
-				Vector3 tar9 = constantForce.force;
-				float tar10 = tar9.y = tar8;
-				Vector3 tar11;
-				this.constantForce.force = tar11 = tar9;
+				Vector3 force = constantForce.force;
+				force.y = 0;
+				this.constantForce.force = force;
 				this.rigidbody.isKinematic = false;
 				stop = false;
 				this.rigidbody.AddForce(new Vector3(0, 0, 0));
-				this.rigidbody.AddTorque(new Vector3((0 - 50), 0, 0));
+				this.rigidbody.AddTorque(new Vector3(-50, 0, 0));
 				OnePlay = true;
-			} // end if
+			}
 			Vector3 accel = Input.acceleration;
-			if ((iOSmode))
+			if (iOSmode)
 			{
 				// In iOS mode the tilt axes are swapped, and x is negated, to fit the other device
 				// orientation.
 				acc.x = accel.y;
-				acc.y = (0 - accel.x);
+				acc.y = -accel.x;
 			}
 			else
 			{
@@ -123,11 +116,11 @@ public class DownSai : MonoBehaviour
 			this.rigidbody.AddTorque(new Vector3(acc.x * 100, 0, acc.y * 100));
 			// An exact zero reading gets a small fixed spin, so the die keeps moving when no tilt
 			// is reported.
-			if (((acc.x == 0) && (acc.y == 0)))
+			if (acc.x == 0 && acc.y == 0)
 			{
-				this.rigidbody.AddTorque(new Vector3((0 - 10), 0, 5));
-			} // end if
-		} // end if
+				this.rigidbody.AddTorque(new Vector3(-10, 0, 5));
+			}
+		}
 	}
 
 	public void Start()
@@ -144,10 +137,9 @@ public class DownSai : MonoBehaviour
 
 	public void OnCollisionEnter(Collision other)
 	{
-		bool flag2 = true;
 		if (other.transform.name.StartsWith("Cup"))
 		{
-			if ((SoundOn == flag2))
+			if (SoundOn)
 			{
 				// The sound plays only when hitting objects whose name starts with "Cup", at half
 				// the diceVol level.

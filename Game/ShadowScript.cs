@@ -8,10 +8,8 @@ public class ShadowScript : MonoBehaviour
 	{
 		// The shadow follows sai in x and z and stays 10 units above it.
 		transform.position = sai.position;
-		float tPos;
-		tPos = sai.position.y + 10;
 		Vector3 tP = transform.position;
-		tP.y = tPos;
+		tP.y = sai.position.y + 10;
 		transform.position = tP;
 	}
 }

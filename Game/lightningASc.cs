@@ -11,25 +11,12 @@ public Transform pos;
 	// Update is called once per frame
 	void Update () {
 		if(diceChase == true){
-				{
-					float tmp = pos.transform.position.x;
-				    Vector3 temporaryName = transform.position;
-				    temporaryName.x = tmp;
-				   transform.position = temporaryName;
-					}
-				{
-					// Keeps a fixed height offset above the target, 8.3 - 2.32 = 5.98 units.
-					float tmp = pos.transform.position.y + 8.3f - 2.32f;
-				    Vector3 temporaryName = transform.position;
-				    temporaryName.y = tmp;
-				   transform.position = temporaryName;
-				}
-				{
-					float tmp = pos.transform.position.z;
-				    Vector3 temporaryName = transform.position;
-				    temporaryName.z = tmp;
-				   transform.position = temporaryName;
-				}			
+				Vector3 chasePos = transform.position;
+				chasePos.x = pos.transform.position.x;
+				// Keeps a fixed height offset above the target, 8.3 - 2.32 = 5.98 units.
+				chasePos.y = pos.transform.position.y + 8.3f - 2.32f;
+				chasePos.z = pos.transform.position.z;
+				transform.position = chasePos;
 			}
 
 		if(aniOn == true){
