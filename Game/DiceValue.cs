@@ -13,24 +13,23 @@ public class DiceValue : MonoBehaviour
 	
 	public void OnEnable()
 	{
-		UnityScript.Lang.Array tar = new UnityScript.Lang.Array(10);
+		float[] tar = new float[10];
 		tar[0] = tar1.transform.position.y;
 		tar[1] = tar2.transform.position.y;
 		tar[2] = tar3.transform.position.y;
 		tar[3] = tar4.transform.position.y;
 		tar[4] = tar5.transform.position.y;
 		tar[5] = tar6.transform.position.y;
-		int i = 0;
 		// The -100 seed assumes every marker is above y = -100.
 		float max = -100;
-		for (i = 0; i < 6; i++)
+		for (int i = 0; i < 6; i++)
 		{
-			max = Mathf.Max(max, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(tar[i]));
+			max = Mathf.Max(max, tar[i]);
 			// When heights tie, the later face wins, because >= keeps replacing the value.
-			if ((max == Boo.Lang.Runtime.RuntimeServices.UnboxSingle(tar[i])))
+			if (max == tar[i])
 			{
 				diceValue = i+1;
-			} // end if
-		} // end for
+			}
+		}
 	}
 }
