@@ -22,9 +22,6 @@ public class CenterBox : MonoBehaviour
 
 	public void Update()
 	{
-		DownSai D1 = (DownSai)dice01.GetComponent(typeof(DownSai));
-		DownSai D2 = (DownSai)dice02.GetComponent(typeof(DownSai));
-		DownSai D3 = (DownSai)dice03.GetComponent(typeof(DownSai));
 		// The bounds are reset every frame so they fit the dice where they are now. The ±100 seeds
 		// only hold if every die stays within 100 units of the origin.
 		maxPos = new Vector3((-100), (-100), (-100));

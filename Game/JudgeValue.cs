@@ -400,15 +400,15 @@ public class JudgeValue : MonoBehaviour
 	
 	/* ----------------------------------------- */
 	//判定ライティングエフェクト待機
-	public 	IEnumerator effect (object dice, object eTime)
+	public 	IEnumerator effect (int dice, float eTime)
 	{
 	
-				if ((int)dice != -1) {
-						lightning [(int)dice].renderer.enabled = true;
-						yield return new	WaitForSeconds (System.Convert.ToSingle (eTime));
-						lightning [(int)dice].renderer.enabled = false;
+				if (dice != -1) {
+						lightning [dice].renderer.enabled = true;
+						yield return new	WaitForSeconds (eTime);
+						lightning [dice].renderer.enabled = false;
 				} else
-						yield return new	WaitForSeconds (System.Convert.ToSingle (eTime));
+						yield return new	WaitForSeconds (eTime);
 
 				// Set even when the coroutine flashed nothing, which lets the result branches stop
 				// restarting.
@@ -424,13 +424,13 @@ public class JudgeValue : MonoBehaviour
 			VibrateOn = false;
 
 				//スクリプトの取得
-				dice1Down = (DownSai)dice1.GetComponent (typeof(DownSai));
-				dice2Down = (DownSai)dice2.GetComponent (typeof(DownSai));
-				dice3Down = (DownSai)dice3.GetComponent (typeof(DownSai));
+				dice1Down = dice1.GetComponent<DownSai> ();
+				dice2Down = dice2.GetComponent<DownSai> ();
+				dice3Down = dice3.GetComponent<DownSai> ();
 
-				dice1Value = (DiceValue)dice1.GetComponent (typeof(DiceValue));
-				dice2Value = (DiceValue)dice2.GetComponent (typeof(DiceValue));
-				dice3Value = (DiceValue)dice3.GetComponent (typeof(DiceValue));
+				dice1Value = dice1.GetComponent<DiceValue> ();
+				dice2Value = dice2.GetComponent<DiceValue> ();
+				dice3Value = dice3.GetComponent<DiceValue> ();
 
 				// Both banner switches are set on startup.
 				signalSC.RequestBannerSW = true;

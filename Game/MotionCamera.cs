@@ -20,9 +20,9 @@ public class MotionCamera : MonoBehaviour {
 	   angles.z = 0;
 	   transform.localEulerAngles = angles;
 	   
-	   DownSai down1 = (DownSai)sai01.GetComponent(typeof(DownSai));
-       DownSai down2 = (DownSai)sai02.GetComponent(typeof(DownSai));
-       DownSai down3 = (DownSai)sai03.GetComponent(typeof(DownSai));
+	   DownSai down1 = sai01.GetComponent<DownSai>();
+       DownSai down2 = sai02.GetComponent<DownSai>();
+       DownSai down3 = sai03.GetComponent<DownSai>();
 	   
 	   if(down1.stop == true && down2.stop == true && down3.stop == true){
 	     // Moves down and back at a fixed step each frame until y reaches 12 and z reaches -3.

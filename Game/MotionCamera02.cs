@@ -21,13 +21,13 @@ public class MotionCamera02 : MonoBehaviour {
 	void Update () {
 	   
 	   
-	   DownSai down1 = (DownSai)sai01.GetComponent(typeof(DownSai));
-       DownSai down2 = (DownSai)sai02.GetComponent(typeof(DownSai));
-       DownSai down3 = (DownSai)sai03.GetComponent(typeof(DownSai));
+	   DownSai down1 = sai01.GetComponent<DownSai>();
+       DownSai down2 = sai02.GetComponent<DownSai>();
+       DownSai down3 = sai03.GetComponent<DownSai>();
 	  
-	   CenterBox cb = (CenterBox)CenterCube.GetComponent(typeof(CenterBox));
+	   CenterBox cb = CenterCube.GetComponent<CenterBox>();
 
-	   SwitchMode sm = (SwitchMode)MasterObj.GetComponent(typeof(SwitchMode));
+	   SwitchMode sm = MasterObj.GetComponent<SwitchMode>();
 	   
 	   if(down1.stop == true && down2.stop == true && down3.stop == true){
 	     // Moves the camera one unit per frame toward the center cube, with a dead zone of plus or

@@ -34,7 +34,7 @@ void Update() {
 		// this script until it is re-enabled.
 		if(downside > 10 || sw1 == true){
 		
-			DownSai ds = (DownSai)this.GetComponent(typeof(DownSai));
+			DownSai ds = this.GetComponent<DownSai>();
 		
 			ds.enabled = true;
 			sw1 = false;

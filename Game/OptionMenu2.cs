@@ -186,13 +186,13 @@ public class OptionMenu2 : MonoBehaviour
 	/// </summary>
 	public virtual void Awake ()
 	{
-		this.dice1DownSAi = (DownSai)dice01.GetComponent (typeof(DownSai));
-		this.dice2DownSAi = (DownSai)dice02.GetComponent (typeof(DownSai));
-		this.dice3DownSAi = (DownSai)dice03.GetComponent (typeof(DownSai));
-		// These components are looked up on this same object, by type or by name string.
-		this.JudgeValue = (JudgeValue)this.transform.GetComponent ("JudgeValue");
-		this.SwitchMode = (SwitchMode)this.gameObject.GetComponent ("SwitchMode");
-		this.demehyouSC = (demehyouSC)this.gameObject.GetComponent ("demehyouSC");
+		this.dice1DownSAi = dice01.GetComponent<DownSai> ();
+		this.dice2DownSAi = dice02.GetComponent<DownSai> ();
+		this.dice3DownSAi = dice03.GetComponent<DownSai> ();
+		// These components are looked up on this same object.
+		this.JudgeValue = this.transform.GetComponent<JudgeValue> ();
+		this.SwitchMode = this.gameObject.GetComponent<SwitchMode> ();
+		this.demehyouSC = this.gameObject.GetComponent<demehyouSC> ();
 
 		//========SOUND
 		if (PlayerPrefs.HasKey ("opSound")) {

@@ -18,7 +18,7 @@ public class SaiTex : MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		SwitchMode sMode = (SwitchMode)obj.GetComponent (typeof(SwitchMode));
+		SwitchMode sMode = obj.GetComponent<SwitchMode> ();
 		// shigoro selects the 456 set. Otherwise the 123 set is used.
 		if (sMode.shigoro == true) {
 			if (this.renderer.material.GetTexture ("_MainTex") != sai456)

@@ -35,11 +35,11 @@ public class SensorScript : MonoBehaviour
 		if (!(objRot.z >= -180))
 			objRot.z = objRot.z + 360;
 		if (Input.GetKeyDown ("a"))
-			bullit = (Transform)Instantiate (obj, this.transform.position, Quaternion.identity);
+			bullit = Instantiate (obj, this.transform.position, Quaternion.identity);
 		// tCount holds a boxed int, and Equals compares values. This spawns every frame while
 		// exactly one finger is down.
 		if (object.Equals (tCount, 1))
-			bullit = (Transform)Instantiate (obj, this.transform.position, Quaternion.identity);
+			bullit = Instantiate (obj, this.transform.position, Quaternion.identity);
 		// obj02 moves one degree per frame toward the target. Its x follows acc.x and its z
 		// follows acc.y.
 		if (!(objRot.x >= rot.x))

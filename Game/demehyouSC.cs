@@ -148,7 +148,7 @@ private OptionMenu2 OptionMenuSC;
 
 	
 	void Awake(){
-		OptionMenuSC = (OptionMenu2)transform.GetComponent(typeof(OptionMenu2));
+		OptionMenuSC = transform.GetComponent<OptionMenu2>();
 		}
 	public void BuckButton(){
 		switchModeSC.menuOn = false;

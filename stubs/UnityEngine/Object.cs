@@ -45,16 +45,12 @@ namespace UnityEngine {
 			return found == null ? null : found.gameObject;
 		}
 
-		public Component GetComponent (Type type) {
-			return components.Find (type.IsInstanceOfType);
-		}
-
 		public Component GetComponent (string type) {
 			return components.Find (c => c.GetType ().Name == type);
 		}
 
 		public T GetComponent<T> () where T : Component {
-			return (T)GetComponent (typeof(T));
+			return (T)components.Find (c => c is T);
 		}
 
 		/// <summary>
@@ -94,10 +90,6 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Light light { get { return GetComponent<Light> (); } }
-
-		public Component GetComponent (Type type) {
-			return gameObject.GetComponent (type);
-		}
 
 		public Component GetComponent (string type) {
 			return gameObject.GetComponent (type);
