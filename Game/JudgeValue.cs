@@ -88,8 +88,6 @@ public class JudgeValue : MonoBehaviour
 	/* --------------------------------- */
 	void Update ()
 	{
-				bool k = true;
-
 				wid = Screen.width;
 				hei = Screen.height;
 
@@ -97,7 +95,7 @@ public class JudgeValue : MonoBehaviour
 						judgeEnd = false;
 		
 				// Runs once per roll: judgeEnd blocks re-judging until downMode is cleared.
-				if (dice1Down.stop == k && dice2Down.stop == k && dice3Down.stop == k && !judgeEnd) {
+				if (dice1Down.stop && dice2Down.stop && dice3Down.stop && !judgeEnd) {
 						//表示座標設定
 						float CenterX = (wid / 16.0f);
 						float CenterY = (hei / 30.0f);
@@ -354,7 +352,7 @@ public class JudgeValue : MonoBehaviour
 						lightningGui01.renderer.enabled = false;
 			
 						//出目隠し
-						if (demeString.gameObject.activeSelf == k) {
+						if (demeString.gameObject.activeSelf) {
 								demeString.gameObject.SetActive (false);
 								dDeme [0].gameObject.SetActive (false);
 								dDeme [1].gameObject.SetActive (false);
@@ -365,7 +363,7 @@ public class JudgeValue : MonoBehaviour
 								lightningGui01.renderer.enabled = false;
 						}
 						//嵐隠し
-						if (arashi01.gameObject.activeSelf == k) {
+						if (arashi01.gameObject.activeSelf) {
 								arashi01.gameObject.SetActive (false);
 								arashi02.gameObject.SetActive (false);
 								arashi03.gameObject.SetActive (false);
@@ -373,7 +371,7 @@ public class JudgeValue : MonoBehaviour
 						}	
 			
 						//シゴロ隠し
-						if (shigoro01.gameObject.activeSelf == k) {
+						if (shigoro01.gameObject.activeSelf) {
 								shigoro01.gameObject.SetActive (false);
 								shigoro02.gameObject.SetActive (false);
 								shigoro03.gameObject.SetActive (false);
@@ -381,14 +379,14 @@ public class JudgeValue : MonoBehaviour
 						}
 			
 						//ヒフミ隠し
-						if (hihumi01.gameObject.activeSelf == k) {
+						if (hihumi01.gameObject.activeSelf) {
 								hihumi01.gameObject.SetActive (false);
 								hihumi02.gameObject.SetActive (false);
 								hihumi03.gameObject.SetActive (false);
 								lightningGui01.renderer.enabled = false;
 						}
 						//ピンゾロ隠し
-						if (pinzoro01.gameObject.activeSelf == k) {
+						if (pinzoro01.gameObject.activeSelf) {
 								pinzoro01.gameObject.SetActive (false);
 								pinzoro02.gameObject.SetActive (false);
 								pinzoro03.gameObject.SetActive (false);
