@@ -45,10 +45,10 @@ public class OptionMenu : MonoBehaviour
 	}
 	public virtual void OnGUI ()
 	{
-		DownSai JudgeCS01 = dice01.GetComponent<DownSai> ();
-		DownSai JudgeCS02 = dice02.GetComponent<DownSai> ();
-		DownSai JudgeCS03 = dice03.GetComponent<DownSai> ();
-		JudgeValue JudegValue = GetComponent<JudgeValue> ();
+		DownSai dice1Down = dice01.GetComponent<DownSai> ();
+		DownSai dice2Down = dice02.GetComponent<DownSai> ();
+		DownSai dice3Down = dice03.GetComponent<DownSai> ();
+		JudgeValue judgeValue = GetComponent<JudgeValue> ();
 		SwitchMode sMode=GetComponent<SwitchMode>();
 		GUI.skin = gSkin;
 		// Touch input goes back on whenever the menu is closed, and off while it is open.
@@ -56,26 +56,26 @@ public class OptionMenu : MonoBehaviour
 			sMode.touchON = true;
 		}
 		//========SoundON
-		if (SoundOn == true && JudgeCS01.SoundOn == false) {
-			JudgeCS01.SoundOn = true;
-			JudgeCS02.SoundOn = true;
-			JudgeCS03.SoundOn = true;
-			JudegValue.SoundOn = true;
+		if (SoundOn == true && dice1Down.SoundOn == false) {
+			dice1Down.SoundOn = true;
+			dice2Down.SoundOn = true;
+			dice3Down.SoundOn = true;
+			judgeValue.SoundOn = true;
 		}
 		//========SoundOFF
-		if (SoundOn == false && JudgeCS01.SoundOn == true) {
-			JudgeCS01.SoundOn = false;
-			JudgeCS02.SoundOn = false;
-			JudgeCS03.SoundOn = false;
-			JudegValue.SoundOn = false;
+		if (SoundOn == false && dice1Down.SoundOn == true) {
+			dice1Down.SoundOn = false;
+			dice2Down.SoundOn = false;
+			dice3Down.SoundOn = false;
+			judgeValue.SoundOn = false;
 		}
 		//========VibrateON
-		if (VibrateOn == true && JudegValue.VibrateOn == false) {
-			JudegValue.VibrateOn = true;
+		if (VibrateOn == true && judgeValue.VibrateOn == false) {
+			judgeValue.VibrateOn = true;
 		}
 		//========VibrateOFF
-		if (VibrateOn == false && JudegValue.VibrateOn == true) {
-			JudegValue.VibrateOn = false;
+		if (VibrateOn == false && judgeValue.VibrateOn == true) {
+			judgeValue.VibrateOn = false;
 		}
 		if (Input.GetKeyDown (KeyCode.Space)&& (counter > 10)) {
 			GUILayout.Label ("Menu");
@@ -190,11 +190,11 @@ public class OptionMenu : MonoBehaviour
 				VibrateOn = false;
 			}
 		}
-		JudgeValue JudegValue = GetComponent<JudgeValue> ();
+		JudgeValue judgeValue = GetComponent<JudgeValue> ();
 		if (SoundOn == true) {
-			JudegValue.SoundOn = true;
+			judgeValue.SoundOn = true;
 		} else {
-			JudegValue.SoundOn = false;
+			judgeValue.SoundOn = false;
 		}
 	}
 }

@@ -116,13 +116,13 @@ private OptionMenu2 OptionMenuSC;
 			GUI.Label(gridpos[i + 3,3], saiME[6 - i]);
 
 			for(int j = 0;j < 2;j++){
-				int hoge = zoromeValue;	
-				// Skips this row's own face so the pair differs from it. hoge runs 1..6 minus face
+				int pairFace = zoromeValue;	
+				// Skips this row's own face so the pair differs from it. pairFace runs 1..6 minus face
 				// 6-i; for face 3, values 1,2,4,5,6.
-				if(hoge >= (6 - i)){
-					hoge = hoge + 1;
+				if(pairFace >= (6 - i)){
+					pairFace = pairFace + 1;
 					}
-				GUI.Label(gridpos[i + 3,4 + j], saiME[hoge]);	
+				GUI.Label(gridpos[i + 3,4 + j], saiME[pairFace]);	
 					
 				}		
 			}
