@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs that run through the whole scene: rolls, the cheat, the shake phase, the three screens,
+/// What the game does through the whole scene: rolls, the cheat, the shake phase, the three screens,
 /// saved settings, ad signals and quitting.
 /// </summary>
 public class GameTests : SceneTest {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs whose scripts need only a few objects of their own: the cameras, the effects, the older
+/// The scripts that need only a few objects of their own: the cameras, the effects, the older
 /// options menu and the debug and sample scripts.
 /// </summary>
 public class ScriptTests : Fresh {
